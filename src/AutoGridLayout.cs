@@ -1,0 +1,50 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A GridLayoutGroup that fixes either the column count or the row count and stretches the cells to
+/// fill the rect.
+/// </summary>
+[AddComponentMenu("Layout/Auto Grid Layout Group", 152)]
+[ExecuteInEditMode]
+public class AutoGridLayout : GridLayoutGroup {
+
+    [SerializeField]
+    public bool m_IsColumn;
+    [SerializeField]
+    private int m_Column = 1;
+    [SerializeField]
+    private int m_Row = 1;
+
+    public override void CalculateLayoutInputHorizontal() {
+        base.CalculateLayoutInputHorizontal();
+
+        float rowOrColumnCnt = -1;
+        float columnOrRowCnt = -1;
+        if (m_IsColumn) {
+            rowOrColumnCnt = m_Column;
+            if (rowOrColumnCnt <= 0) {
+                rowOrColumnCnt = 1;
+            }
+            // Integer division happens before CeilToInt only if the operands are ints; here the
+            // count is a float, so 7 children in 3 columns gives 3 rows.
+            columnOrRowCnt = Mathf.CeilToInt(transform.childCount / rowOrColumnCnt);
+        } else {
+            columnOrRowCnt = m_Row;
+            if (columnOrRowCnt <= 0) {
+                columnOrRowCnt = 1;
+            }
+            rowOrColumnCnt = Mathf.CeilToInt(transform.childCount / columnOrRowCnt);
+        }
+
+        float h = rectTransform.rect.height;
+        // The height left for cells after the inner spacing and the vertical padding.
+        h = h - ((columnOrRowCnt - 1) * spacing.y) - (padding.top + padding.bottom);
+
+        float w = rectTransform.rect.width;
+        w = w - ((rowOrColumnCnt -1) * spacing.x) - (padding.right + padding.left);
+        // The cell size can go negative when padding and spacing exceed the rect.
+        Vector2 size = new Vector2(w / rowOrColumnCnt, h / columnOrRowCnt);
+        cellSize = size;
+    }
+}

@@ -1,0 +1,31 @@
+ using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;  //must include for UI components
+
+public class ContinueButtonHandler : MonoBehaviour {
+
+	
+	LevelManager lm;
+	PauseGame pg;
+
+
+
+	public void ButtonPressed()
+	{
+
+		Debug.Log(GameController.GetQuestionsInDb());
+		// Under 25 questions left sends the player to top-up instead of another grid.
+		if (GameController.GetQuestionsInDb() < 25)
+			Application.LoadLevel("TopUp");
+		else
+		{
+			pg = (PauseGame)FindObjectOfType(typeof(PauseGame));
+			pg.RestartGame();
+			GridData.instance.InitSettings();
+			Application.LoadLevel("Grid");
+		}
+
+
+
+	}
+}
