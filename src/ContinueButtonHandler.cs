@@ -21,6 +21,7 @@ public class ContinueButtonHandler : MonoBehaviour {
 		{
 			pg = (PauseGame)FindObjectOfType(typeof(PauseGame));
 			pg.RestartGame();
+			GameController.currentLevel++;
 			GridData.instance.InitSettings();
 			Application.LoadLevel("Grid");
 		}

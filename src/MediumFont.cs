@@ -5,11 +5,11 @@ public class MediumFont : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Uses the small size even though GetMediumFontSize exists.
+		// Sizes the Text on this object to the medium font for the current screen width.
 		Text text = gameObject.GetComponent<Text>();
 		if (text == null) {
 			throw new System.NullReferenceException("Cannot get text for medium font game object");
 		}
-		text.fontSize = UpdateFontSize.GetSmallFontSize();
+		text.fontSize = UpdateFontSize.GetMediumFontSize();
 	}
 }

@@ -5,11 +5,11 @@ public class NormalFont : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Normal text uses the small size as well, not GetNormalFontSize.
+		// Sizes the Text on this object to the normal font for the current screen width.
 		Text text = gameObject.GetComponent<Text>();
 		if (text == null) {
 			throw new System.NullReferenceException("Cannot get text for normal font game object");
 		}
-		text.fontSize = UpdateFontSize.GetSmallFontSize();
+		text.fontSize = UpdateFontSize.GetNormalFontSize();
 	}
 }

@@ -64,7 +64,7 @@ public class Question
 	{
 		CheckID();
 		CheckLevel(level);
-		// Valid levels are 0 to 4; any other level makes the array index throw.
+		// Valid levels are 0 to 4; CheckLevel throws for any other.
 		clues[level] = text;
 	}
 
@@ -104,9 +104,17 @@ public class Question
 
 	private void CheckLevel(int level)
 	{
+		if (level < 0 || level >= clues.Length)
+		{
+			throw new System.ArgumentOutOfRangeException("level", "Level " + level + " is not between 0 and 4");
+		}
 	}
 
 	private void CheckID()
 	{
+		if (id == -1)
+		{
+			throw new System.InvalidOperationException("SetID was not called");
+		}
 	}
 }

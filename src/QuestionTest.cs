@@ -23,6 +23,7 @@ public class QuestionTest : MonoBehaviour {
     public void Set30Questions() {
         ResetQuestions();
         FileUtils.ReduceQuestions(30);
+        CSVQuestionHandler.Init();
         UpdateQuestionInfo();
     }
 
@@ -41,6 +42,7 @@ public class QuestionTest : MonoBehaviour {
         FileUtils.CopyCsvFilesToPublicStorage();
         string csvName = QuestionSetInfo.GetCsvFileNameTemplate() + setNumber;
         QuestionSetInfo.SetCurrentCsvFileName(csvName);
+        CSVQuestionHandler.Init();
         UpdateQuestionInfo();
     }
 
