@@ -255,7 +255,8 @@ public static class Program
 			starting.text = Add<Text>("Starting time");
 			MusicVolumeScript music = Add<MusicVolumeScript>("MusicVolumeScript");
 			music.text = Add<Text>("Music volume");
-			EffectsVolumeScript effects = Add<Slider>("Effects volume").gameObject.AddComponent<EffectsVolumeScript>();
+			Slider slider = Add<Slider>("Effects volume");
+			EffectsVolumeScript effects = slider.gameObject.AddComponent<EffectsVolumeScript>();
 			ToggleAlwaysCorrect toggle = Add<ToggleAlwaysCorrect>("ToggleAlwaysCorrect");
 			ResetScript scores = Add<ResetScript>("ResetScript");
 			ResetStatsScript stats = Add<ResetStatsScript>("ResetStatsScript");
@@ -274,7 +275,11 @@ public static class Program
 			controls["Clue delay"] = value => delay.SetClueDelay(Number(value));
 			controls["Starting time"] = value => starting.SetStartingTime(Number(value));
 			controls["Music volume"] = value => music.SetMusicVolume(Number(value));
-			controls["Effects volume"] = value => effects.SetEffectsVolume(Number(value));
+			controls["Effects volume"] = value =>
+			{
+				slider.value = Number(value);
+				effects.SetEffectsVolume(slider.value);
+			};
 			controls["Always correct"] = _ => toggle.Toggle();
 			controls["Reset high scores"] = _ => scores.BlankHighScores();
 			controls["Reset stats"] = _ => stats.BlankStats();
