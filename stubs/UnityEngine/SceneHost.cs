@@ -129,7 +129,7 @@ namespace UnityEngine
 					}
 				}
 				loadedLevel = level;
-				Event(scenes[level]);
+				Event(() => scenes[level]());
 			}
 		}
 
