@@ -134,22 +134,13 @@ public static class Program
 		};
 	}
 
-	private static void Help(string exit)
+	private static PauseGame Help()
 	{
 		Add<Text>("help_text", "help_text");
 		Add<Image>("help_image", "help_image");
 		HelpHandler help = Add<HelpHandler>("HelpHandler");
-		PauseGame pause = Add<PauseGame>("PauseGame");
-		LevelManager levels = Add<LevelManager>("LevelManager");
 		controls["Next"] = _ => help.NextFrame();
-		controls[exit == "Grid" ? "Play" : "Back"] = _ =>
-		{
-			if (exit == "Grid")
-			{
-				pause.RestartGame();
-			}
-			levels.LoadLevel(exit);
-		};
+		return Add<PauseGame>("PauseGame");
 	}
 
 	private static void Status()
@@ -186,8 +177,21 @@ public static class Program
 			Back("Help", "Help");
 			Back("Settings", "Settings");
 		});
-		Scene("GridHelp", () => Help("Grid"));
-		Scene("Help", () => Help("Start"));
+		Scene("GridHelp", () =>
+		{
+			PauseGame pause = Help();
+			LevelManager levels = Add<LevelManager>("Play");
+			controls["Play"] = _ =>
+			{
+				pause.RestartGame();
+				levels.LoadLevel("Grid");
+			};
+		});
+		Scene("Help", () =>
+		{
+			Help();
+			Back("Back", "Start");
+		});
 		Scene("Grid", () =>
 		{
 			AutoGridLayout layout = Add<AutoGridLayout>("grid");

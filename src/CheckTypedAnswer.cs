@@ -25,7 +25,7 @@ public class CheckTypedAnswer : MonoBehaviour {
 	/// is ignored.
 	/// </summary>
 	public void AnswerTyped(string typed) {
-		if (gridDelay || typed == null || typed.Trim().Length == 0) {
+		if (gridDelay || typed.Trim().Length == 0) {
 			return;
 		}
 		bool correct = CheckAnswer.IsCorrect(ApplicationModel.currentAnswer, typed);
