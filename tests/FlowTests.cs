@@ -60,7 +60,7 @@ public class FlowTests : World
 		string screen = Run("press cell 3");
 		Assert.Contains("category [14]: " + GridData.instance.GetCategory(2).ToString().Replace("_", " "), screen);
 		Assert.Contains("Sound: SFX/swoosh", log.ToString());
-		Assert.Equal(29, FileUtils.GetQuestionsLeft());
+		Assert.Equal(59, FileUtils.GetQuestionsLeft());
 		List<string> clues = new List<string> { Text("clue") };
 		for (int i = 0; i < 5; i++)
 		{

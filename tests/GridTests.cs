@@ -9,7 +9,7 @@ public class GridTests : World
 	{
 		Assert.Contains("cell size: 132 x 132", ToGrid());
 		Assert.Equal(GridData.instance.GetCategory(6).ToString().Replace("_", " "), Text("cell 7"));
-		CSVQuestionHandler.questions.ForEach(question => question.SetAvailable(question.GetCategory() != HI5Categories.ARTS));
+		CSVQuestionHandler.questions.ForEach(question => question.SetAvailable(question.GetCategory() != HI5Categories.ARTS && CSVQuestionHandler.questions.IndexOf(question) < 30));
 		GridData.instance.InitSettings();
 		int[] dealt = new int[11];
 		for (int cell = 0; cell < 25; cell++)

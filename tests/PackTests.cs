@@ -7,17 +7,17 @@ using Xunit;
 public class PackTests : World
 {
 	[Fact]
-	public void EachShippedPackLoadsThirtyQuestionsInEveryCategory()
+	public void EachShippedPackLoadsSixtyQuestionsSixInEveryCategory()
 	{
 		Run("wait 3.5");
 		foreach (string pack in ApplicationModel.CSVFileNames)
 		{
 			QuestionSetInfo.SetCurrentCsvFileName(pack);
 			CSVQuestionHandler.Init();
-			Assert.Equal(30, CSVQuestionHandler.GetCount());
+			Assert.Equal(60, CSVQuestionHandler.GetCount());
 			for (int category = 0; category < 10; category++)
 			{
-				Assert.Equal(3, CSVQuestionHandler.GetCount((HI5Categories)category));
+				Assert.Equal(6, CSVQuestionHandler.GetCount((HI5Categories)category));
 			}
 		}
 	}

@@ -44,7 +44,7 @@ public class SettingsTests : World
 		Assert.Equal("multi1", QuestionSetInfo.GetCurrentCsvFileName());
 		Assert.False(Storage.GetBool("multi1Used"));
 		QuestionSetInfo.SetCurrentCsvFileName("multi2");
-		Assert.Equal(30, FileUtils.GetQuestionsLeft());
+		Assert.Equal(60, FileUtils.GetQuestionsLeft());
 	}
 
 	[Fact]
@@ -54,11 +54,11 @@ public class SettingsTests : World
 		CSVQuestionHandler.Init();
 		CSVQuestionHandler.questions[0].SetAvailable(false);
 		CSVQuestionHandler.SaveUnusedQuestions();
-		Assert.Contains("questions left [14]: Questions Left  in multi1 =29", Run("press Settings"));
-		Assert.Contains("in multi1 =30", Run("press Reset questions"));
-		Assert.Equal(30, CSVQuestionHandler.GetCount());
+		Assert.Contains("questions left [14]: Questions Left  in multi1 =59", Run("press Settings"));
+		Assert.Contains("in multi1 =60", Run("press Reset questions"));
+		Assert.Equal(60, CSVQuestionHandler.GetCount());
 		Assert.Contains("in multi1 =30", Run("press Set 30 questions"));
-		Assert.Contains("in multi3 =30", Run("press Set 3"));
+		Assert.Contains("in multi3 =60", Run("press Set 3"));
 		Assert.StartsWith("61|", CSVQuestionHandler.questions[0].ToString());
 	}
 
