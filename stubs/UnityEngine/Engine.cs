@@ -205,7 +205,7 @@ namespace UnityEngine
 			{
 				if (dataPath == null)
 				{
-					dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuizGame");
+					dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "QuizGame");
 				}
 				Directory.CreateDirectory(dataPath);
 				return dataPath;
