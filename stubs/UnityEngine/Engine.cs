@@ -198,7 +198,7 @@ namespace UnityEngine
 			SceneHost.pendingLevel = name;
 		}
 
-		/// <summary>Settable here; by default a folder in the user's local data.</summary>
+		/// <summary>Settable here to an existing folder; by default a folder in the user's local data, made on first use.</summary>
 		public static string persistentDataPath
 		{
 			get
@@ -206,8 +206,8 @@ namespace UnityEngine
 				if (dataPath == null)
 				{
 					dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "QuizGame");
+					Directory.CreateDirectory(dataPath);
 				}
-				Directory.CreateDirectory(dataPath);
 				return dataPath;
 			}
 			set { dataPath = value; }
