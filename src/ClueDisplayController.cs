@@ -32,6 +32,7 @@ public class ClueDisplayController : MonoBehaviour {
             {
                 cluesDisplayed++;
                 handler.ShowDetails();
+                lastClueTime = 0;
             }
 
             if(cluesDisplayed == 2 && timeElapsed > (2*clueDelay)

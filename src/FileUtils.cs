@@ -55,9 +55,8 @@ public class FileUtils {
 		// FileMode.Create truncates, so the file holds only the questions still available.
 		FileStream fs = new FileStream (GetPublicCurrentCsvFileName (), FileMode.Create);
 		BinaryWriter bw = new BinaryWriter (fs);
-		// ASCII encoding turns any character above 127 into '?', so the XOR output must stay
-		// within 7 bits to round-trip.
-		bw.Write (Encoding.ASCII.GetBytes(xorText));
+		// UTF-8, as File.ReadAllText reads it back, so characters above 127 round-trip.
+		bw.Write (Encoding.UTF8.GetBytes(xorText));
 		bw.Close ();
 		fs.Close ();
 	}

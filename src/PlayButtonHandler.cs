@@ -11,7 +11,11 @@ public class PlayButtonHandler : MonoBehaviour {
 	void Awake() {
 		DontDestroyOnLoad(gameObject);
 
-		// The source is static, so each Awake replaces it with a new one.
+		// The source is static, so each Awake replaces it with a new one; the handler kept from an
+		// earlier visit to the menu goes with its old source.
+		if (startSource != null) {
+			Destroy(startSource.gameObject);
+		}
 		startSource = gameObject.AddComponent<AudioSource>();
 			
 		AudioClip startClip = (AudioClip)Resources.Load("SFX/startingsound");

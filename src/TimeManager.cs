@@ -42,7 +42,7 @@ public class TimeManager : MonoBehaviour {
 	}
 
 	public void Reset() {
-		timeLeft = GamePlaySettings.startingTime;
+		timeLeft = GamePlaySettings.startingTime + 1f;
 		clockStarted = false;
 		qTimerStarted = false;
 	}
