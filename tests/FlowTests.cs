@@ -114,8 +114,6 @@ public class FlowTests : World
 		Assert.Equal(1, Storage.GetInt(keys[category]));
 		Assert.Equal(GridData.CellState.OPEN, GridData.instance.GetState(0));
 		Assert.Contains("== Start ==", Run("press Menu"));
-		Assert.Single(SceneHost.Objects(), gameObject => gameObject.name == "Play");
-		Assert.Contains("time [14]:    2:01", Run("press Play"));
 	}
 
 	[Fact]

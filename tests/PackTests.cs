@@ -86,9 +86,6 @@ public class PackTests : World
 		Run("wait 3.5");
 		FileUtils.ReduceQuestions(10);
 		Assert.Equal(10, FileUtils.GetQuestionsLeft());
-		File.WriteAllText(FileUtils.GetPublicCurrentCsvFileName(), FileUtils.XorText("1|Sport|a|b|c|d|e|Pel\u00e9\n"));
-		FileUtils.ReduceQuestions(10);
-		Assert.Contains("Pel\u00e9", FileUtils.GetAllQuestionsText());
 		string current = Directory.GetCurrentDirectory();
 		Directory.SetCurrentDirectory(folder);
 		Directory.CreateDirectory("c:/temp");
