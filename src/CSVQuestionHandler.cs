@@ -138,7 +138,7 @@ public class CSVQuestionHandler : MonoBehaviour
         // sprite has that name, Load returns null and the image is cleared.
         string imageName = "ring_" + question.GetCategory();
         imageName = imageName.ToLower();
-        image.GetComponent<Image>().sprite = Resources.Load<Sprite>(imageName);
+        image.sprite = Resources.Load<Sprite>(imageName);
    }
 
 

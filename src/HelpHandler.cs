@@ -44,7 +44,7 @@ public class HelpHandler : MonoBehaviour {
         if (image == null) {
             throw new System.NullReferenceException("Cannot get help image");
         }
-        image.GetComponent<Image>().sprite = Resources.Load<Sprite>("help/" + helpInfo[currentFrame-1, 1]);
+        image.sprite = Resources.Load<Sprite>("help/" + helpInfo[currentFrame-1, 1]);
 
         Text text = GameObject.FindWithTag("help_text").GetComponent<Text>();
         if (text == null) {

@@ -26,7 +26,7 @@ public class Storage : MonoBehaviour {
 	{
 		// Play increments GamesPlayed before a game starts, so during the first game the count is
 		// 1 and the player still counts as new.
-		return ((GetInt ("GamesPlayed") <= 1));
+		return GetInt ("GamesPlayed") <= 1;
 	}
 	
 	internal static void SetString (string key, string value)
@@ -59,6 +59,6 @@ public class Storage : MonoBehaviour {
 	{
 		string resultString = KeyValueStorage.GetValue(key);
 		// Only "1" is true; a missing key or any other text reads as false.
-		return (resultString == "1") ? true : false;
+		return resultString == "1";
 	}
 }

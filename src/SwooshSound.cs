@@ -7,7 +7,7 @@ public class SwooshSound : MonoBehaviour {
 	void Awake() {
 		// The source is static, so only the first instance's Awake creates and configures it.
 		if (audioSource == null) {
-			audioSource = (AudioSource) gameObject.AddComponent<AudioSource> ();
+			audioSource = gameObject.AddComponent<AudioSource> ();
 			audioSource.volume = GamePlaySettings.GetSFXVolume();
 
 			audioSource.loop = false;
@@ -16,7 +16,7 @@ public class SwooshSound : MonoBehaviour {
 	
 	void Start() {
 		// Plays the swoosh once when the object starts, at the saved effects volume.
-		audioSource = (AudioSource) gameObject.AddComponent<AudioSource> ();
+		audioSource = gameObject.AddComponent<AudioSource> ();
 		audioSource.clip = (AudioClip)Resources.Load ("SFX/swoosh");
 		audioSource.PlayOneShot (audioSource.clip, GamePlaySettings.GetSFXVolume());
 	}

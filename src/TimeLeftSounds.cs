@@ -17,7 +17,7 @@ public class TimeLeftSounds : MonoBehaviour {
 	
 	void Awake() {
 		if (audioSource == null) {
-			audioSource = (AudioSource) gameObject.AddComponent<AudioSource> ();
+			audioSource = gameObject.AddComponent<AudioSource> ();
 			audioSource.volume = GamePlaySettings.GetSFXVolume();
 			audioSource.loop = false;
 		}
