@@ -44,7 +44,6 @@ public class AutoGridLayout : GridLayoutGroup {
         float w = rectTransform.rect.width;
         w = w - ((rowOrColumnCnt -1) * spacing.x) - (padding.right + padding.left);
         // The cell size can go negative when padding and spacing exceed the rect.
-        Vector2 size = new Vector2(w / rowOrColumnCnt, h / columnOrRowCnt);
-        cellSize = size;
+        cellSize = new Vector2(w / rowOrColumnCnt, h / columnOrRowCnt);
     }
 }

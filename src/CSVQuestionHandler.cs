@@ -287,8 +287,7 @@ public class CSVQuestionHandler : MonoBehaviour
         List<Question> list = GetList(category);
 
         // The list must not be empty. ShowDetails checks this before calling.
-        Question question = list[rnd.Next(0, list.Count)];
-        return question;
+        return list[rnd.Next(0, list.Count)];
     }
 
     /// <summary>

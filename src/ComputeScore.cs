@@ -14,8 +14,7 @@ public class ComputeScore : MonoBehaviour
     {
         // The source is created at runtime, so volume is read only once, in Awake.
         collectAll = gameObject.AddComponent<AudioSource>();
-        AudioClip audioClip1 = (AudioClip) Resources.Load("SFX/collect_all_bonus");
-        collectAll.clip = audioClip1;
+        collectAll.clip = (AudioClip) Resources.Load("SFX/collect_all_bonus");
         collectAll.volume = GamePlaySettings.GetSFXVolume();
         collectAll.loop = false;
 	}

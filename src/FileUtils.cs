@@ -69,8 +69,7 @@ public class FileUtils {
 		if (!FileUtils.Exists (fileName)) {
 			throw new System.InvalidOperationException ("Cannot find '" + fileName + "'");
 		}
-		string strAllText = System.IO.File.ReadAllText (fileName);
-		return strAllText;
+		return System.IO.File.ReadAllText (fileName);
 	}
 
 	public static bool Exists(string file) {
@@ -184,9 +183,7 @@ public class FileUtils {
 	}
 
 	public static string GetXorText(string fileName) {
-		string text = GetAllText (fileName);
-		string result = XorText (text);
-		return result;
+		return XorText (GetAllText (fileName));
 	}
 
 	/// <summary>

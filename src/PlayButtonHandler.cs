@@ -18,8 +18,7 @@ public class PlayButtonHandler : MonoBehaviour {
 		}
 		startSource = gameObject.AddComponent<AudioSource>();
 			
-		AudioClip startClip = (AudioClip)Resources.Load("SFX/startingsound");
-		startSource.clip = startClip;
+		startSource.clip = (AudioClip)Resources.Load("SFX/startingsound");
 
 		// The volume is read once here; changes made later in settings do not reach this source.
 		startSource.volume = GamePlaySettings.GetSFXVolume();

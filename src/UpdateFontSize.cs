@@ -7,8 +7,7 @@ public class UpdateFontSize : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		int regularFontSize = GetNormalFontSize();
-		text.fontSize = regularFontSize;
+		text.fontSize = GetNormalFontSize();
 	}
 
 	/// <summary>

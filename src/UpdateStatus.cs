@@ -14,8 +14,7 @@ public class UpdateStatus : MonoBehaviour {
 	/// </summary>
 	private void Awake() {
 		highScore = gameObject.AddComponent<AudioSource>();
-		AudioClip loadSound = (AudioClip)Resources.Load("SFX/hiscore");
-		highScore.clip = loadSound;
+		highScore.clip = (AudioClip)Resources.Load("SFX/hiscore");
 		highScore.volume = GamePlaySettings.GetSFXVolume();
 		highScore.loop = false;
 	}
@@ -58,8 +57,6 @@ public class UpdateStatus : MonoBehaviour {
 		if (seconds.Length < 2) {
 			seconds = "0" + seconds;
 		}
-		string csString = minutes + ":" + seconds;
-
-		return csString;
+		return minutes + ":" + seconds;
 	}
 }
