@@ -32,26 +32,26 @@ public class Anagram
 	   		
 		
 		  char[] delimiter = { ' ' };
-		  string[] textLetters = text.Split(delimiter); 
+		  string[] words = text.Split(delimiter); 
   
 		
-			for (int j = 0;j<textLetters.Length;j++)
+			for (int j = 0;j<words.Length;j++)
 			{
-				string newLetterAnagram = string.Empty;
+				string wordAnagram = string.Empty;
 			
 			
 				// Reshuffles up to 10 times while the result equals the word; after that the last
 				// shuffle is kept even if unchanged.
 				for (int i = 0; i < 10; i ++)
 				{
-					newLetterAnagram = GetAnagramWord(textLetters[j]);
+					wordAnagram = GetAnagramWord(words[j]);
 				
-					if(textLetters[j].Length <= 1 || 
-			   		!newLetterAnagram.Equals( textLetters[j].ToUpper().Trim()))
+					if(words[j].Length <= 1 || 
+			   		!wordAnagram.Equals( words[j].ToUpper().Trim()))
 						break;
 				}
 		
-				newAnagram = newAnagram + newLetterAnagram + " ";
+				newAnagram = newAnagram + wordAnagram + " ";
 			}
 		
 
@@ -66,21 +66,21 @@ public class Anagram
 
     private string GetAnagramWord(string text)
     {
-        string myString = text.ToUpper().Trim();
-        string myTempString = string.Empty;
+        string letters = text.ToUpper().Trim();
+        string shuffled = string.Empty;
   
-        while (myString.Length > 0)
+        while (letters.Length > 0)
         {
             // The upper bound is exclusive, so the index always falls inside the remaining
             // letters.
-            int myRndNumber = rnd.Next(0, myString.Length);
-            myTempString += myString.ToCharArray().GetValue(myRndNumber);
+            int index = rnd.Next(0, letters.Length);
+            shuffled += letters[index];
 
-            myString = myString.Substring(0, myRndNumber) + 
-				myString.Substring(myRndNumber + 1);
+            letters = letters.Substring(0, index) + 
+				letters.Substring(index + 1);
         }
-        myTempString = myTempString.Replace(" ","   ");
-        return myTempString.Trim();
+        shuffled = shuffled.Replace(" ","   ");
+        return shuffled.Trim();
     }
 
 

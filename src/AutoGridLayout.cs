@@ -19,31 +19,31 @@ public class AutoGridLayout : GridLayoutGroup {
     public override void CalculateLayoutInputHorizontal() {
         base.CalculateLayoutInputHorizontal();
 
-        float rowOrColumnCnt = -1;
-        float columnOrRowCnt = -1;
+        float columnCount = -1;
+        float rowCount = -1;
         if (m_IsColumn) {
-            rowOrColumnCnt = m_Column;
-            if (rowOrColumnCnt <= 0) {
-                rowOrColumnCnt = 1;
+            columnCount = m_Column;
+            if (columnCount <= 0) {
+                columnCount = 1;
             }
             // Integer division happens before CeilToInt only if the operands are ints; here the
             // count is a float, so 7 children in 3 columns gives 3 rows.
-            columnOrRowCnt = Mathf.CeilToInt(transform.childCount / rowOrColumnCnt);
+            rowCount = Mathf.CeilToInt(transform.childCount / columnCount);
         } else {
-            columnOrRowCnt = m_Row;
-            if (columnOrRowCnt <= 0) {
-                columnOrRowCnt = 1;
+            rowCount = m_Row;
+            if (rowCount <= 0) {
+                rowCount = 1;
             }
-            rowOrColumnCnt = Mathf.CeilToInt(transform.childCount / columnOrRowCnt);
+            columnCount = Mathf.CeilToInt(transform.childCount / rowCount);
         }
 
         float h = rectTransform.rect.height;
         // The height left for cells after the inner spacing and the vertical padding.
-        h = h - ((columnOrRowCnt - 1) * spacing.y) - (padding.top + padding.bottom);
+        h = h - ((rowCount - 1) * spacing.y) - (padding.top + padding.bottom);
 
         float w = rectTransform.rect.width;
-        w = w - ((rowOrColumnCnt -1) * spacing.x) - (padding.right + padding.left);
+        w = w - ((columnCount -1) * spacing.x) - (padding.right + padding.left);
         // The cell size can go negative when padding and spacing exceed the rect.
-        cellSize = new Vector2(w / rowOrColumnCnt, h / columnOrRowCnt);
+        cellSize = new Vector2(w / columnCount, h / rowCount);
     }
 }

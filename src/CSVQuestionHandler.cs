@@ -26,7 +26,7 @@ public class CSVQuestionHandler : MonoBehaviour
    private HI5Categories category;
    private static int NUMBER_FIELDS = 8;
    private static int QUESTION_PARTS = 5;
-   private Statistics updater;
+   private Statistics statistics;
    public Vector2 progressSize = new Vector2(60, 20);
 
    // Use this for initialization
@@ -101,13 +101,13 @@ public class CSVQuestionHandler : MonoBehaviour
             // State stays CLUE5: the anagram is the final hint.
             case ClueState.CLUE5:
                 GameObject anagramText = GameObject.FindWithTag("AnagramText");
-                Text text2 = anagramText.GetComponent<Text>();
+                Text anagram = anagramText.GetComponent<Text>();
 
 
-                if(text2 == null) {
+                if(anagram == null) {
                     throw new NullReferenceException("Cannot get anagram text game object");
                 }
-                text2.text = currentQuestion.GetAnagram();
+                anagram.text = currentQuestion.GetAnagram();
                 text.text = currentQuestion.GetQuestion(4);
                 break;
         }           
@@ -162,10 +162,10 @@ public class CSVQuestionHandler : MonoBehaviour
    
    private static void ParseQuestions(string text) {
         questions = new List<Question>();
-        char[] MyChar = {'\n', '\r'};
+        char[] splitChars = {'\n', '\r'};
         // Splitting on both '\n' and '\r' gives an empty entry between CRLF rows. ParseQuestion
         // skips empty entries without logging.
-        string [] lines = text.Split(MyChar);
+        string [] lines = text.Split(splitChars);
         foreach(string line in lines) {
             Question q = ParseQuestion(line);
             if(q != null) {
@@ -179,32 +179,32 @@ public class CSVQuestionHandler : MonoBehaviour
     */
    private static Question ParseQuestion(string line) {
         Question q =null;
-        char[] MyChar = {'|'};
-        string [] lines = line.Split(MyChar);
+        char[] splitChar = {'|'};
+        string [] splitFields = line.Split(splitChar);
         // A line needs exactly eight fields: ID, category, five clues, answer. Wrong-sized lines
         // return null and only non-empty ones are logged. A non-numeric ID or unknown category
         // throws and stops the whole parse.
-        if (lines.Length == NUMBER_FIELDS) {
+        if (splitFields.Length == NUMBER_FIELDS) {
             q = new Question();
             //ID
-            int id = Convert.ToInt32(lines[0]);
+            int id = Convert.ToInt32(splitFields[0]);
             q.SetID(id);
 
 
             //Category
-            HI5Categories category = GetCategory(lines[1]);
+            HI5Categories category = GetCategory(splitFields[1]);
             q.SetCategory(category);
         
             //Set Clues
             for (int i=0; i<QUESTION_PARTS; i++) {
-                q.SetQuestion(i, lines[2+i]);
+                q.SetQuestion(i, splitFields[2+i]);
             }
 
             //Answer
-            q.setAnswer(lines[7]);
+            q.setAnswer(splitFields[7]);
 
         } else if(line.Length > 0) {
-            Debug.Log("Error. Line has "+lines.Length+" fields\n[Line text="+line+"]");
+            Debug.Log("Error. Line has "+splitFields.Length+" fields\n[Line text="+line+"]");
         }
         return q;
     }
@@ -275,11 +275,11 @@ public class CSVQuestionHandler : MonoBehaviour
    private void UpdateCategory(HI5Categories category) {
         
         //get access to the Statistics script
-        updater = (Statistics)FindObjectOfType(typeof(Statistics));
-        if(updater == null) {
+        statistics = (Statistics)FindObjectOfType(typeof(Statistics));
+        if(statistics == null) {
             throw new ArgumentException("Cannot get updater GameObject");
         }
-        updater.SetLatestQCategory(category.ToString());
+        statistics.SetLatestQCategory(category.ToString());
     }
     
     private Question GetQuestion(HI5Categories category)

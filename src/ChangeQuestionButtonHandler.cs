@@ -3,7 +3,7 @@ using UnityEngine;
 public class ChangeQuestionButtonHandler : MonoBehaviour {
 
     private CheckTypedAnswer checkAnswerDelay;
-    private UpdateStats us;
+    private UpdateStats updateStats;
 
     /// <summary>
     /// A skip costs time, counts as a wrong answer and returns to the grid. It is ignored while the
@@ -15,8 +15,8 @@ public class ChangeQuestionButtonHandler : MonoBehaviour {
         ScoreManager.ResetNextCluePresses();
         if(!checkAnswerDelay.GetGridDelayStatus()) {
             TimeManager.ChangeQuestionPenalty();
-            us = (UpdateStats)GameObject.FindObjectOfType(typeof(UpdateStats));
-            us.WrongAnswerStat();
+            updateStats = (UpdateStats)GameObject.FindObjectOfType(typeof(UpdateStats));
+            updateStats.WrongAnswerStat();
             Application.LoadLevel("Grid");
         }
     }

@@ -13,10 +13,10 @@ public class CheckAnswer : MonoBehaviour
         if(GamePlaySettings.alwaysCorrect) {
             return true;
         }
-        char[] MyChar2 = {' '};
-        string [] lines = correctAnswer.Split(MyChar2);
-        for(int i=0; i<lines.Length && i<2; i++) {
-            if(Tidy(lines[i]).Equals(Tidy(playerAnswer))) {
+        char[] separator = {' '};
+        string [] words = correctAnswer.Split(separator);
+        for(int i=0; i<words.Length && i<2; i++) {
+            if(Tidy(words[i]).Equals(Tidy(playerAnswer))) {
                 isCorrect =  true;
                 break;
             }

@@ -4,8 +4,8 @@ using UnityEngine;
 
 public class ComputeScore : MonoBehaviour 
 {
-    private Statistics sUpdater;
-    private GameController handler;
+    private Statistics statistics;
+    private GameController gameController;
     public AudioSource collectAll;
 
 	// Use this for initialization
@@ -25,20 +25,20 @@ public class ComputeScore : MonoBehaviour
 	/// </summary>
 	public void BonusCategories() 
     {
-        handler = (GameController)GameObject.FindObjectOfType(typeof(GameController));
+        gameController = (GameController)GameObject.FindObjectOfType(typeof(GameController));
         
         //get access to the Statistics script
-        sUpdater = (Statistics)GameObject.FindObjectOfType(typeof(Statistics));
-        sUpdater.UpdateQStats(sUpdater.GetLatestQCategory(), true);
+        statistics = (Statistics)GameObject.FindObjectOfType(typeof(Statistics));
+        statistics.UpdateQStats(statistics.GetLatestQCategory(), true);
         
-        handler.ChangeCatAnswered(sUpdater.GetLatestQCategory(), true);
+        gameController.ChangeCatAnswered(statistics.GetLatestQCategory(), true);
 
         
-        if(handler.CheckAllCatsAnswered()) {
+        if(gameController.CheckAllCatsAnswered()) {
             ScoreManager.CollectAllPoints();
             TimeManager.CollectAllTimeBonus();
             collectAll.Play();
-            handler.ResetCatsAnswered();
+            gameController.ResetCatsAnswered();
        }
    }
 }

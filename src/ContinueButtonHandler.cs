@@ -5,8 +5,7 @@ using UnityEngine.UI;  //must include for UI components
 public class ContinueButtonHandler : MonoBehaviour {
 
 	
-	LevelManager lm;
-	PauseGame pg;
+	PauseGame pauseGame;
 
 
 
@@ -19,8 +18,8 @@ public class ContinueButtonHandler : MonoBehaviour {
 			Application.LoadLevel("TopUp");
 		else
 		{
-			pg = (PauseGame)FindObjectOfType(typeof(PauseGame));
-			pg.RestartGame();
+			pauseGame = (PauseGame)FindObjectOfType(typeof(PauseGame));
+			pauseGame.RestartGame();
 			GameController.currentLevel++;
 			GridData.instance.InitSettings();
 			Application.LoadLevel("Grid");

@@ -92,7 +92,7 @@ public class FileUtils {
 	public static void DeleteCsvFilesFromPublicStorage() {
 		for (int i = 0; i < ApplicationModel.CSVFileNames.Length; i++) {
 			string name = ApplicationModel.CSVFileNames [i];
-			string file = GetCurrentCsvFileName (name);
+			string file = GetPublicCsvFileName (name);
 			if (!FileUtils.Exists (file)) {
 				continue;
 			} else {
@@ -103,7 +103,7 @@ public class FileUtils {
 
 	private static bool CopyCsvFileToPublicStorage(string fileName) {
 
-		string file = GetCurrentCsvFileName (fileName);
+		string file = GetPublicCsvFileName (fileName);
 
 		//First Time Copy from Resource into Public Persistent Storage
 		if (!FileUtils.Exists (file)) {
@@ -122,7 +122,7 @@ public class FileUtils {
 		return Exists(file);
 	}
 
-	private static string GetCurrentCsvFileName(string name) {
+	private static string GetPublicCsvFileName(string name) {
 		return Application.persistentDataPath + "/" + name +".csv";
 	}
 

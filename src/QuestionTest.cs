@@ -31,8 +31,8 @@ public class QuestionTest : MonoBehaviour {
         string csvFile = Storage.GetString("CurrentCsvFile");
         // The saved name is the template followed by the set number, so removing the prefix leaves
         // the digits for Convert.ToInt32.
-        string m1p1Name = csvFile.Substring(QuestionSetInfo.GetCsvFileNameTemplate().Length);
-        SetQuestionSet(System.Convert.ToInt32(m1p1Name));
+        string setDigits = csvFile.Substring(QuestionSetInfo.GetCsvFileNameTemplate().Length);
+        SetQuestionSet(System.Convert.ToInt32(setDigits));
     }
 
     public void SetQuestionSet(int setNumber) {

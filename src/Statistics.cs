@@ -42,8 +42,8 @@ public class Statistics : MonoBehaviour {
         latestQCategory = cat;
     }
 
-    public void SetLatestQCorrect(bool x) {
-        latestQCorrect = x;
+    public void SetLatestQCorrect(bool correct) {
+        latestQCorrect = correct;
     }
 
     public bool GetLatestQCorrect() {
@@ -133,10 +133,11 @@ public class Statistics : MonoBehaviour {
     }
 
     /// <summary>
-    /// qCat ranges 0 to 9 and x is 0 or 1; other values throw IndexOutOfRangeException.
+    /// qCat ranges 0 to 9 and column is 0 (correct) or 1 (wrong); other values throw
+    /// IndexOutOfRangeException.
     /// </summary>
-    public static int GetStats(int qCat, int x) {
-        return qStats[qCat, x];
+    public static int GetStats(int qCat, int column) {
+        return qStats[qCat, column];
     }
 
     public void InitializeQStats() {

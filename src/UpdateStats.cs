@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class UpdateStats : MonoBehaviour
 {
-	private Statistics wUpdater;
+	private Statistics statistics;
 
 	public void WrongAnswerStat()
 	{
 		// Looks up whichever Statistics object is in the scene and records a wrong answer for its
 		// latest category.
-		wUpdater = (Statistics)Object.FindObjectOfType(typeof(Statistics));
-		wUpdater.UpdateQStats(wUpdater.GetLatestQCategory(), false);
+		statistics = (Statistics)Object.FindObjectOfType(typeof(Statistics));
+		statistics.UpdateQStats(statistics.GetLatestQCategory(), false);
 	}
 }
