@@ -13,8 +13,8 @@ public class ContinueButtonHandler : MonoBehaviour {
 	{
 
 		Debug.Log(GameController.GetQuestionsInDb());
-		// Under 25 questions left sends the player to top-up instead of another grid.
-		if (GameController.GetQuestionsInDb() < 25)
+		// Too few questions left for a grid sends the player to top-up instead of another grid.
+		if (GameController.GetQuestionsInDb() < ApplicationModel.MINIMUM_QUESTION_COUNT)
 			Application.LoadLevel("TopUp");
 		else
 		{

@@ -128,8 +128,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	public bool CheckAllCatsAnswered() {
-		// The literal 10 must stay equal to catAnswered.Length.
-		for (int i = 0; i < 10; i++) {
+		for (int i = 0; i < catAnswered.Length; i++) {
 			if (!catAnswered [i]) {
 				return false;
 			}
@@ -138,7 +137,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	public void ResetCatsAnswered() {
-		for (int i = 0; i < 10; i++) {
+		for (int i = 0; i < catAnswered.Length; i++) {
 			catAnswered[i] = false;
 		}
 	}

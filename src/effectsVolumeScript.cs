@@ -12,11 +12,12 @@ public class EffectsVolumeScript : MonoBehaviour {
 	}
 
 	public void SetValuesFromStorage() {
-		// A null or blank stored value counts as first use: save 50 before the slider reads it.
+		// A null or blank stored value counts as first use: save the default before the slider
+		// reads it.
 		if (Storage.GetString (GamePlaySettings.SFX_VOLUME_KEY) == null ||
 			Storage.GetString (GamePlaySettings.SFX_VOLUME_KEY).Trim ().Length == 0) {
 				
-			SetEffectsVolume (50);
+			SetEffectsVolume (GamePlaySettings.effectsVolume);
 		
 				
 		}
